@@ -1,0 +1,53 @@
+using UnityEngine;
+
+[RequireComponent(typeof(UILabel))]
+public class MyLabel_Font_Other : MonoBehaviour
+{
+	public bool Bold;
+
+	private float initialY;
+
+	void Awake()
+	{
+		this.initialY = this.gameObject.transform.localPosition.y;
+	}
+
+	void OnEnable ()
+	{
+		UILabel distanceLabel = this.gameObject.GetComponent<UILabel>();
+		
+		if (Localization.language.Equals("Korean"))
+		{
+			Font FONT_OTHER = Resources.Load(MyGameConstants.FONT_OTHER_KOREAN, typeof(Font)) as Font;
+			Material FONT_OTHER_MATERIAL = Resources.Load(MyGameConstants.FONT_OTHER_KOREAN+"/Font Material", typeof(Material)) as Material;
+			
+			distanceLabel.trueTypeFont = FONT_OTHER;
+			distanceLabel.material = FONT_OTHER_MATERIAL;
+			if (this.Bold){
+				distanceLabel.fontStyle = FontStyle.Bold;
+			} else {
+				distanceLabel.fontStyle = FontStyle.Normal;
+			}
+			distanceLabel.transform.localPosition = new Vector3(distanceLabel.transform.localPosition.x, initialY + MyGameConstants.FONT_OTHER_KOREAN_Y_CHANGE, 0);
+		}
+		else
+		{
+			Font FONT_OTHER = Resources.Load(MyGameConstants.FONT_OTHER_LATIN, typeof(Font)) as Font;
+			Material FONT_OTHER_MATERIAL = Resources.Load(MyGameConstants.FONT_OTHER_LATIN+"/Font Material", typeof(Material)) as Material;
+			
+			distanceLabel.trueTypeFont = FONT_OTHER;
+			distanceLabel.material = FONT_OTHER_MATERIAL;
+			if (this.Bold){
+				distanceLabel.fontStyle = FontStyle.Bold;
+			} else {
+				distanceLabel.fontStyle = FontStyle.Normal;
+			}
+			distanceLabel.transform.localPosition = new Vector3(distanceLabel.transform.localPosition.x, initialY, 0);
+		}
+	}
+	
+	void OnLocalize()
+	{
+		this.OnEnable();
+	}
+}
