@@ -110,6 +110,8 @@ public class MyHintDialogBoxManager : MonoBehaviour {
 
 	// Ok Button is clicked
 	private void OkButtonOnClick(GameObject go){
+		if(clickDisabled) return;
+
 		clickDisabled = true;
 
 		// Play Sound

@@ -1,0 +1,6 @@
+public enum MyOptionStatesEnum {
+	HINT_SHOW_LETTER,
+	HINT_REMOVE_LETTER,
+	NONSELECTED,
+	SELECTED
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Facebook SDK's HTTP methods.
+namespace Facebook
+{
+	public enum HttpMethod
+	{
+		GET,
+		POST
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Google Mobile Ads SDK's banner positions.
+namespace GoogleMobileAds.Api
+{
+	public enum AdPosition
+	{
+		Top,
+		Bottom
+	}
+}

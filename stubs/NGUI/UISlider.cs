@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// Stand-in for NGUI's UISlider.
+public class UISlider : MonoBehaviour
+{
+	public float value;
+}

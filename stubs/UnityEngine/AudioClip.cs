@@ -1,0 +1,7 @@
+// Stand-in for the engine's AudioClip.
+namespace UnityEngine
+{
+	public class AudioClip : Object
+	{
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for the engine's FontStyle.
+namespace UnityEngine
+{
+	public enum FontStyle
+	{
+		Normal,
+		Bold
+	}
+}

@@ -1,0 +1,17 @@
+using System.Collections;
+
+// Stand-in for the engine's MonoBehaviour: a script the engine calls by method name (see Engine).
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken;
+		internal bool live;
+		internal bool started;
+
+		public void StartCoroutine(IEnumerator routine)
+		{
+			Engine.Run(routine);
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+
+// Stand-in for the engine's Vector2.
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
+
+		public static Vector2 zero { get { return new Vector2(0, 0); } }
+
+		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
+
+		public Vector2 normalized { get { float m = magnitude; return m > 1E-05f ? this * (1 / m) : zero; } }
+
+		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
+		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
+		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the engine's YieldInstruction.
+namespace UnityEngine
+{
+	public class YieldInstruction
+	{
+	}
+}

@@ -1,0 +1,1 @@
+Food Memory|Match pairs of dishes.<br>Three levels of play.|app1.png|http://example.com/app1|Spice Sort|Sort the spices by colour.|app2.png|http://example.com/app2
