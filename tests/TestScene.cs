@@ -26,6 +26,7 @@ public class TestScene : IDisposable
 		Environment.SetEnvironmentVariable("TAPJOY_CURRENCY", null);
 		WebRequest.DefaultWebProxy = new WebProxy(proxy);
 		Tapjoy.IsConnected = false;
+		Tapjoy.spent = 0;
 		FB.IsInitialized = FB.IsLoggedIn = false;
 		AudioListener.pause = false;
 		Console.SetOut(Output);

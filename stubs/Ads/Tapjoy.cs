@@ -7,7 +7,7 @@ namespace TapjoyUnity
 {
 	public static class Tapjoy
 	{
-		private static int spent;
+		internal static int spent;
 
 		public static event Action OnConnectSuccess;
 		public static event Action<string, int> OnGetCurrencyBalanceResponse;

@@ -3,7 +3,6 @@ namespace Facebook
 {
 	public enum HttpMethod
 	{
-		GET,
 		POST
 	}
 }

@@ -5,9 +5,7 @@ public class UITweener : MonoBehaviour
 {
 	public enum Style
 	{
-		Once,
-		Loop,
-		PingPong
+		Once
 	}
 
 	public Style style;

@@ -48,6 +48,5 @@ namespace UnityEngine
 
 		public override bool Equals(object other) { return other is Vector3 && this == (Vector3)other; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 }
