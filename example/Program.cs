@@ -34,8 +34,10 @@ public class Program {
 		}catch(Exception e){
 			Console.WriteLine(e);
 		}
-		foreach(Transform screen in GameObject.Find("/UI Root/Camera").GetComponentsInChildren<Transform>()){
-			if(screen.parent.name == "Camera"){
+		Transform camera = GameObject.Find("/UI Root/Camera").transform;
+		for(int i = 0; i < camera.childCount; i++){
+			Transform screen = camera.GetChild(i);
+			if(screen.gameObject.activeSelf){
 				Console.WriteLine("[" + screen.name + "]");
 				foreach(UILabel label in screen.gameObject.GetComponentsInChildren<UILabel>()){
 					if(label.enabled && !string.IsNullOrEmpty(label.text)){

@@ -6,6 +6,6 @@ public class TweenScale : UITweener
 	public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
 	{
 		go.transform.localScale = scale;
-		return Begin<TweenScale>(go, duration);
+		return Begin<TweenScale>(go);
 	}
 }

@@ -8,6 +8,6 @@ public class TweenTransform : UITweener
 		go.transform.position = to.position;
 		go.transform.rotation = to.rotation;
 		go.transform.localScale = to.localScale;
-		return Begin<TweenTransform>(go, duration);
+		return Begin<TweenTransform>(go);
 	}
 }

@@ -10,16 +10,13 @@ public class UITweener : MonoBehaviour
 
 	public Style style;
 	public float delay;
-	public float duration;
 
 	public void Play(bool forward)
 	{
 	}
 
-	protected static T Begin<T>(GameObject go, float duration) where T : UITweener
+	protected static T Begin<T>(GameObject go) where T : UITweener
 	{
-		T tween = go.GetComponent<T>() ?? go.AddComponent<T>();
-		tween.duration = duration;
-		return tween;
+		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 }

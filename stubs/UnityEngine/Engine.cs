@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
-using System.Threading;
 
 // Stand-in for the engine's player loop, which a game's scripts never name: the loaded scene, the
 // calls by method name (Awake, OnEnable, Start, Update, FixedUpdate, OnDisable, OnApplicationPause),
@@ -42,13 +41,13 @@ namespace UnityEngine
 			{
 				foreach (MonoBehaviour mb in waiting)
 				{
-					if (mb.started || !mb.live) continue;
+					if (!mb.live) continue;
 					mb.started = true;
 					Call(mb, "Start");
 				}
 			}
-			foreach (MonoBehaviour mb in Live()) Call(mb, "Update");
-			foreach (MonoBehaviour mb in Live()) Call(mb, "FixedUpdate");
+			Broadcast("Update");
+			Broadcast("FixedUpdate");
 		}
 
 		public static void Pause(bool pause)
@@ -134,13 +133,11 @@ namespace UnityEngine
 			}
 		}
 
-		// Runs a coroutine to its end at once; a yielded WWW is waited for.
+		// Runs a coroutine to its end at once; a yielded WWW is done already (see WWW).
 		internal static void Run(IEnumerator routine)
 		{
 			while (routine.MoveNext())
 			{
-				WWW www = routine.Current as WWW;
-				while (www != null && !www.isDone) Thread.Sleep(1);
 			}
 		}
 
