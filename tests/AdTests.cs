@@ -325,10 +325,12 @@ public class AdTests
 	[Fact]
 	public void OfferNetworkNoticeEarnedCoinsAndOfferWall()
 	{
-		using (TestScene s = new TestScene(adsFilled: "tapjoy"))
+		using (TestScene s = new TestScene(adsFilled: "tapjoy", tapjoyCurrency: "40"))
 		{
 			MyTapjoyManager tapjoy = TestScene.Find<MyTapjoyManager>("TapjoyManager");
 			OpenShop(s);
+			// A first launch: Tapjoy answers after the scene has started, so the earned coins add to the starting and daily coins.
+			Assert.Equal(new[] { "1070", "1070" }, new[] { Coin.ToString(), Label });
 			s.Click("OfferWallButton");
 			Assert.Equal(1, Count(s, "tapjoy shows the offer wall"));
 			Environment.SetEnvironmentVariable("TAPJOY_CURRENCY", "100");

@@ -17,13 +17,13 @@ public class TestScene : IDisposable
 	public readonly StringWriter Output = new StringWriter();
 	public readonly string DataPath;
 
-	public TestScene(string dataPath = null, string adsFilled = null, string proxy = "http://127.0.0.1:1")
+	public TestScene(string dataPath = null, string adsFilled = null, string proxy = "http://127.0.0.1:1", string tapjoyCurrency = null)
 	{
 		Engine.Unload();
 		DataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "quiz-tests", Guid.NewGuid().ToString());
 		Application.persistentDataPath = DataPath;
 		Environment.SetEnvironmentVariable("AD_NETWORKS_WITH_ADS", adsFilled);
-		Environment.SetEnvironmentVariable("TAPJOY_CURRENCY", null);
+		Environment.SetEnvironmentVariable("TAPJOY_CURRENCY", tapjoyCurrency);
 		WebRequest.DefaultWebProxy = new WebProxy(proxy);
 		Tapjoy.IsConnected = false;
 		Tapjoy.spent = 0;

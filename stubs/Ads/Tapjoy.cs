@@ -1,8 +1,8 @@
 using System;
 using UnityEngine;
 
-// Stand-in for the Tapjoy SDK: it connects at once; the currency earned is the environment variable
-// TAPJOY_CURRENCY (0 when unset), less what is spent; a video plays to its end on the next frame.
+// Stand-in for the Tapjoy SDK: it connects on the next frame; the currency earned is the environment
+// variable TAPJOY_CURRENCY (0 when unset), less what is spent; a video plays to its end on the next frame.
 namespace TapjoyUnity
 {
 	public static class Tapjoy
@@ -19,8 +19,11 @@ namespace TapjoyUnity
 
 		public static void Connect()
 		{
-			IsConnected = true;
-			if (OnConnectSuccess != null) OnConnectSuccess();
+			Engine.Later(() =>
+			{
+				IsConnected = true;
+				if (OnConnectSuccess != null) OnConnectSuccess();
+			});
 		}
 
 		public static void ShowOffers()

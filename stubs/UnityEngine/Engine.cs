@@ -30,12 +30,12 @@ namespace UnityEngine
 			foreach (GameObject go in old) Refresh(go);
 		}
 
-		// One frame and one physics step: Start once, then Update and FixedUpdate.
+		// One frame and one physics step: Start once, then the answers due from earlier frames, then Update
+		// and FixedUpdate.
 		public static void Frame()
 		{
 			Action[] due = nextFrame.ToArray();
 			nextFrame.Clear();
-			foreach (Action action in due) action();
 			List<MonoBehaviour> waiting;
 			while ((waiting = Live().FindAll(mb => !mb.started)).Count > 0)
 			{
@@ -46,6 +46,7 @@ namespace UnityEngine
 					Call(mb, "Start");
 				}
 			}
+			foreach (Action action in due) action();
 			Broadcast("Update");
 			Broadcast("FixedUpdate");
 		}
