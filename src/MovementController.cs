@@ -131,11 +131,11 @@ public class MovementController : MonoBehaviour
 			return; 
 		}
 
-		// A new target resets the braking peak. The current speed keeps its size but is turned to
-		// face the new target.
+		// A new target restarts the braking peak from the current speed, which keeps its size but is
+		// turned to face the new target.
 		if (vecPreviousTarget != vecTarget)
 		{
-			fPreviousMaxSpeed = 0;
+			fPreviousMaxSpeed = vecMoveAmount.magnitude;
 			fPreviousAccelationDistance = 0;
 			vecPreviousTarget = vecTarget;
 			vecDirection = (vecTarget - this.gameObject.transform.position);

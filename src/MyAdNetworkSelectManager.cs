@@ -99,9 +99,9 @@ public class MyAdNetworkSelectManager : MonoBehaviour
 		
 		yield return webData;		// Wait until the download is done
 		
-		// If the request fails, the defaults are admob and inmobi. ShowInterstitial has no inmobi
-		// branch, so it falls through to Flurry.
-		if(webData.error != null)
+		// If the request fails or the reply has no separator, the defaults are admob and inmobi.
+		// ShowInterstitial has no inmobi branch, so it falls through to Flurry.
+		if(webData.error != null || !webData.text.Contains("|"))
 		{
 			SelectedAdNetworkForBanner = "admob";
 			SelectedAdNetworkForInterstitial = "inmobi";

@@ -8,11 +8,19 @@ public class MyAdmobManager : MonoBehaviour
 	private InterstitialAd interstitial;
 	
 	/// <summary>
-	/// Each call builds a new bottom banner for the given size. It is shown only after AdLoaded
-	/// fires.
+	/// Each call replaces the banner with a new bottom banner for the given size. It is shown only
+	/// after AdLoaded fires.
 	/// </summary>
 	public void ShowBanner(MyBannerSizeEnum bannerSize)
 	{	
+		// Empty means no banner should be shown, so nothing is fetched.
+		if(bannerSize == MyBannerSizeEnum.Empty)return;
+
+		if(bannerView != null)
+		{
+			bannerView.AdLoaded -= HandleBannerLoaded;
+			bannerView.Destroy();
+		}
 		string ADMOB_BANNER_ID = "YOUR_ADMOB_BANNER_ID";
 		switch(bannerSize)
 		{
@@ -43,6 +51,10 @@ public class MyAdmobManager : MonoBehaviour
 	public void ShowInterstitial()
 	{
 		string ADMOB_INTERSTITIAL_ID = "YOUR_ADMOB_INTERSTITIAL_ID";
+		if(interstitial != null)
+		{
+			interstitial.Destroy();
+		}
 		interstitial = new InterstitialAd (ADMOB_INTERSTITIAL_ID);
 		interstitial.AdLoaded += HandleInterstitialLoaded;
 		

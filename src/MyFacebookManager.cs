@@ -16,6 +16,9 @@ public class MyFacebookManager : MonoBehaviour {
 
 	public UIButton FacebookAppShareButton;
 
+	// Whether the login callback goes on to the screenshot rather than the feed.
+	private bool shareScreenshot;
+
 	// -----------------------------------------------------------
 	// Methods
 	// -----------------------------------------------------------
@@ -24,6 +27,7 @@ public class MyFacebookManager : MonoBehaviour {
 		// From a cold start one tap runs the whole chain: the init callback calls login, and the
 		// login callback calls the feed post.
 		Debug.Log("Facebook. FacebookAppShareForCoins");
+		shareScreenshot = false;
 		if(!FB.IsInitialized){
 			Debug.Log("Facebook. if (!FB.IsInitialized)");
 			FacebookInitialize();
@@ -38,6 +42,7 @@ public class MyFacebookManager : MonoBehaviour {
 
 	public void FacebookAppShareScreenshot(){
 		Debug.Log("Facebook. FacebookAppShareForCoins");
+		shareScreenshot = true;
 		if(!FB.IsInitialized){
 			Debug.Log("Facebook. if (!FB.IsInitialized)");
 			FacebookInitialize();
@@ -59,9 +64,9 @@ public class MyFacebookManager : MonoBehaviour {
 
 	private void FacebookLogin(){
 		Debug.Log("Facebook. FacebookLogin()");
-		// Requests only the "email" permission. The FBResult overload below adapts this callback
-		// to FacebookFeed.
-		FB.Login("email", FacebookFeed);
+		// The screenshot also needs the permission to publish photos. The FBResult overload below
+		// goes on to the feed or the screenshot.
+		FB.Login(shareScreenshot ? "email,publish_actions" : "email", FacebookFeed);
 	}
 
 	private void FacebookFeed(){
@@ -79,6 +84,25 @@ public class MyFacebookManager : MonoBehaviour {
 		        null,
 		        GiveCoinsForFacebookAppShare);
 
+	}
+
+
+	/// <summary>
+	/// Matches the callback signature FB.Login expects. Goes on only once logged in.
+	/// </summary>
+	private void FacebookFeed(FBResult result) {
+		if(!FB.IsLoggedIn) return;
+		if(shareScreenshot){
+			StartCoroutine(TakeScreenshot());
+		}else{
+			FacebookFeed ();
+		}
+	}
+
+	private void GiveCoinsForFacebookAppShare(FBResult response){
+		// A failed or cancelled post gives nothing.
+		if(response.Error != null || response.Text.Contains("cancelled")) return;
+
 		// give coins
 		int current_coin = MyPlayerPrefsManager.loadCoin();
 		// Adds COIN_FACEBOOK_APP_SHARE to the stored balance. For example, 1000 becomes 1250.
@@ -94,19 +118,6 @@ public class MyFacebookManager : MonoBehaviour {
 
 		// disable the button
 		FacebookAppShareButton.isEnabled = false;
-
-	}
-
-
-	/// <summary>
-	/// Matches the callback signature FB.Login expects, and ignores the result.
-	/// </summary>
-	private void FacebookFeed(FBResult result) {
-		FacebookFeed ();
-	}
-
-	private void GiveCoinsForFacebookAppShare(FBResult response){
-
 	}
 
 	private void OnHideUnity(bool isGameShown) {
@@ -142,6 +153,7 @@ public class MyFacebookManager : MonoBehaviour {
 		tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
 		tex.Apply();
 		byte[] screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 
 		var wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", screenshot, "InteractiveConsole.png");

@@ -140,7 +140,7 @@ public class MyGameConstants {
 	public const int COIN_HINT_SOLVE_QUESTION = 300;
 
 	/// <summary>
-	/// Added when the Facebook feed dialog is opened.
+	/// Added when the Facebook feed post is made.
 	/// </summary>
 	public const int COIN_FACEBOOK_APP_SHARE = 250;
 	public const int COIN_FACEBOOK_LIKE_US = 250;

@@ -50,7 +50,9 @@ public class MyGameManager : MonoBehaviour {
 			// File cannot open them.
 			WWW www = new WWW(srcFile);
 			while (!www.isDone) { }
-			File.WriteAllBytes(destFile, www.bytes);
+			// A failed load writes nothing, so the next launch copies again.
+			if(www.error == null) File.WriteAllBytes(destFile, www.bytes);
+			www.Dispose();
 		}
 	}
 
@@ -59,7 +61,8 @@ public class MyGameManager : MonoBehaviour {
 		string srcFile = Application.streamingAssetsPath + "/" + filename;
 		WWW www = new WWW(srcFile);
 		while (!www.isDone) { }
-		File.WriteAllBytes(destFile, www.bytes);
+		if(www.error == null) File.WriteAllBytes(destFile, www.bytes);
+		www.Dispose();
 	}
 
 }

@@ -27,8 +27,9 @@ public class MyInAppAdManager : MonoBehaviour {
 	}
 
 	void OnEnable () {
-		// Old buttons are cleared first, so showing the screen again or resuming does not stack a
-		// second copy of the list.
+		// A load still running and the old buttons are cleared first, so showing the screen again or
+		// resuming does not stack a second copy of the list.
+		StopAllCoroutines();
 		DestroyInAppAdButtons();
 		
 		if(IsThereInternetConnection()){

@@ -48,7 +48,7 @@ public class MyTapjoyManager : MonoBehaviour
 	
 	public void ShowInterstitial()
 	{
-		if(Placement_Interstitial.IsContentAvailable())
+		if(Placement_Interstitial != null && Placement_Interstitial.IsContentAvailable())
 		{
 			if(Placement_Interstitial.IsContentReady())
 			{
@@ -67,7 +67,7 @@ public class MyTapjoyManager : MonoBehaviour
 
 	public void PlayVideo()
 	{
-		if(Placement_Video.IsContentAvailable())
+		if(Placement_Video != null && Placement_Video.IsContentAvailable())
 		{
 			if(Placement_Video.IsContentReady())
 			{

@@ -137,6 +137,14 @@ public class AdTests
 			Assert.Equal(72f, BackY);
 			Assert.Equal("flurry", Ads.SelectedAdNetworkForInterstitial);
 		});
+		// A reply without the separator counts as no reply.
+		string reply = AppDomain.CurrentDomain.BaseDirectory + "/www/select_ad_network_v2.php", was = File.ReadAllText(reply);
+		File.WriteAllText(reply, "Error");
+		try
+		{
+			Served(null, "admob", (s, server) => Assert.Equal(new[] { "1", "inmobi" }, new[] { Count(s, "admob shows a").ToString(), Ads.SelectedAdNetworkForInterstitial }));
+		}
+		finally { File.WriteAllText(reply, was); }
 	}
 
 	// Banner sizes shown (at start, then by ReloadBanner) and the rise of AdmobBannerBack.
@@ -188,7 +196,10 @@ public class AdTests
 			Ads.ReloadBanner();
 			Ads.SelectedAdNetworkForBanner = "none";
 			Ads.ReloadBanner();
-			Assert.Equal(new[] { 2, 11, 2 }, new[] { Count(s, "DestroyBanner"), Count(s, Fl), Count(s, "admob shows") });
+			// A new AdMob banner replaces the old one; with no size, none is fetched.
+			Ads.SelectedBannerSize = MyBannerSizeEnum.Empty;
+			Ads.ShowBanner_TryAnother("flurry");
+			Assert.Equal(new[] { 3, 11, 2, 2 }, new[] { Count(s, "DestroyBanner"), Count(s, Fl), Count(s, "admob shows"), Count(s, "admob removes a 320x50 banner") });
 		}
 	}
 
@@ -280,6 +291,17 @@ public class AdTests
 				if (none) Assert.Equal(Localization.Get("AdColonyTryTomorrow"), TestScene.Find<UILabel>("MessageDialogBox/Message").text);
 			}
 		}
+		// Before Tapjoy connects, its video and interstitial go to the next network.
+		using (TestScene s = new TestScene(adsFilled: "applovin vungle"))
+		{
+			MyTapjoyManager tapjoy = TestScene.Find<MyTapjoyManager>("TapjoyManager");
+			tapjoy.Placement_Video = tapjoy.Placement_Interstitial = null;
+			s.Output.GetStringBuilder().Clear();
+			tapjoy.ShowInterstitial();
+			tapjoy.PlayVideo();
+			Engine.Frame();
+			Assert.Equal("applovin vungle", Said(s, @"(\w+) shows"));
+		}
 	}
 
 	[Fact]
@@ -311,14 +333,21 @@ public class AdTests
 	{
 		using (TestScene s = new TestScene())
 		{
-			OpenShop(s);
-			s.Click("FacebookShareButton");
-			s.Click("FacebookShareButton");
-			Assert.Equal(new[] { 1, 1280, 1 }, new[] { Count(s, "Facebook feed"), Coin, PlayerPrefs.GetInt("ifSharedAppUsingFacebook") });
-			Assert.False(TestScene.Find<UIButton>("FacebookShareButton").isEnabled);
-			Assert.Equal("1280", Label);
+			// From a cold start the screenshot is posted, with no feed.
 			TestScene.Find<MyFacebookManager>("FacebookManager").FacebookAppShareScreenshot();
 			Assert.Contains("Facebook POST me/photos: InteractiveConsole.png, " + Png(1080, 1920).Length + " bytes", s.Output.ToString());
+			FB.IsInitialized = FB.IsLoggedIn = false;
+			OpenShop(s);
+			// A cancelled feed gives nothing.
+			FB.cancelFeed = true;
+			s.Click("FacebookShareButton");
+			Assert.True(Coin == 1030 && TestScene.Find<UIButton>("FacebookShareButton").isEnabled);
+			FB.cancelFeed = false;
+			s.Click("FacebookShareButton");
+			s.Click("FacebookShareButton");
+			Assert.Equal(new[] { 2, 1280, 1 }, new[] { Count(s, "Facebook feed"), Coin, PlayerPrefs.GetInt("ifSharedAppUsingFacebook") });
+			Assert.False(TestScene.Find<UIButton>("FacebookShareButton").isEnabled);
+			Assert.Equal("1280", Label);
 		}
 	}
 

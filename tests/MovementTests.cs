@@ -57,6 +57,16 @@ public class MovementTests
 			target.transform.position = new Vector3(4, 6, 0);
 			Engine.Frame();
 			Assert.Equal(new Vector3(4, 2, 0), m.transform.position);
+			// With acceleration, a slowly moving target is braked for as a still point is.
+			MovementController b = Mover(0, 50, 3);
+			b.SetTarget(target);
+			target.transform.position = new Vector3(9.5f, 0, 0);
+			b.bFollowTarget = b.bMoveToTarget = true;
+			foreach (float x in new[] { 1f, 3, 6, 8, 9 })
+			{
+				target.transform.position += new Vector3(0.01f, 0, 0);
+				Steps(b, x);
+			}
 		}
 	}
 

@@ -83,6 +83,26 @@ public class StartScreenTests
 	}
 
 	[Fact]
+	public void FailedCopyWritesNothingSoTheNextLaunchCopies()
+	{
+		string source = Path.Combine(Application.streamingAssetsPath, "libhint.dll"), data = null;
+		File.Move(source, source + ".away");
+		try
+		{
+			using (TestScene scene = new TestScene())
+			{
+				data = scene.DataPath;
+				Assert.False(File.Exists(Path.Combine(data, "libhint.dll")));
+			}
+		}
+		finally { File.Move(source + ".away", source); }
+		using (new TestScene(data))
+		{
+			Assert.Equal(Source("libhint.dll"), File.ReadAllBytes(Path.Combine(data, "libhint.dll")));
+		}
+	}
+
+	[Fact]
 	public void NewDayAddsDailyCoinsOnceAndOpensDialog()
 	{
 		string data = Player(100, DateTime.Now.AddDays(-1));

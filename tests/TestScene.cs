@@ -27,7 +27,7 @@ public class TestScene : IDisposable
 		WebRequest.DefaultWebProxy = new WebProxy(proxy);
 		Tapjoy.IsConnected = false;
 		Tapjoy.spent = 0;
-		FB.IsInitialized = FB.IsLoggedIn = false;
+		FB.IsInitialized = FB.IsLoggedIn = FB.cancelFeed = false;
 		AudioListener.pause = false;
 		Console.SetOut(Output);
 		Engine.Load(Program.Build());

@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // Stand-in for the Facebook SDK: Init and Login succeed and call back; Feed and API say what they
-// would post and call back.
+// would post and call back. The feed is posted unless cancelFeed has the person cancel it.
 public static class FB
 {
+	internal static bool cancelFeed;
+
 	public static bool IsInitialized { get; internal set; }
 
 	public static bool IsLoggedIn { get; internal set; }
@@ -27,7 +29,7 @@ public static class FB
 		Dictionary<string, string[]> properties, Action<FBResult> callback)
 	{
 		Console.WriteLine("Facebook feed: " + linkName + " " + link + " " + linkDescription);
-		callback(new FBResult());
+		callback(new FBResult { Text = cancelFeed ? "{\"cancelled\":true}" : "{\"id\":\"1\"}" });
 	}
 
 	public static void API(string query, Facebook.HttpMethod method, Action<FBResult> callback, WWWForm formData)

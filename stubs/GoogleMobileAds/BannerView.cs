@@ -1,7 +1,7 @@
 using System;
 
 // Stand-in for the Google Mobile Ads SDK's banner: it loads when AD_NETWORKS_WITH_ADS names admob
-// (see StandInAds); otherwise AdLoaded never comes.
+// (see StandInAds); otherwise AdLoaded never comes. Destroy says that the banner is removed.
 namespace GoogleMobileAds.Api
 {
 	public class BannerView
@@ -23,6 +23,11 @@ namespace GoogleMobileAds.Api
 		public void Show()
 		{
 			StandInAds.Show("admob", "a " + size + " banner");
+		}
+
+		public void Destroy()
+		{
+			Console.WriteLine("admob removes a " + size + " banner");
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 
 // Stand-in for the Google Mobile Ads SDK's interstitial: it loads when AD_NETWORKS_WITH_ADS names
-// admob (see StandInAds); a shown one closes at once.
+// admob (see StandInAds); a shown one closes at once, so Destroy has nothing to free.
 namespace GoogleMobileAds.Api
 {
 	public class InterstitialAd
@@ -28,6 +28,10 @@ namespace GoogleMobileAds.Api
 		public void Show()
 		{
 			StandInAds.Show("admob", "an interstitial");
+		}
+
+		public void Destroy()
+		{
 		}
 	}
 }

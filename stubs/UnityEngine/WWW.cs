@@ -4,7 +4,8 @@ using System.Net;
 using System.Text;
 
 // Stand-in for the engine's WWW: GET, or POST with a form, over real HTTP (the http_proxy setting is
-// honoured), or a local file (a file:// URL or a plain path). It is done when made.
+// honoured), or a local file (a file:// URL or a plain path). It is done when made, and holds no
+// connection after, so Dispose has nothing to release.
 namespace UnityEngine
 {
 	public class WWW
@@ -40,5 +41,9 @@ namespace UnityEngine
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
 		public Texture2D texture { get { return Texture2D.FromPNG(bytes); } }
+
+		public void Dispose()
+		{
+		}
 	}
 }
