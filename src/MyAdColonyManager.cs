@@ -15,7 +15,7 @@ public class MyAdColonyManager : MonoBehaviour {
     {
 		AdColony.OnVideoFinished = OnVideoFinished;
 		AdColony.OnV4VCResult = OnV4VCResult;
-		AdColony.Configure("version:1.00,store:google","YOUR_ADCOLONY_APP_ID", new string[] { "YOUR_ADCOLONY_ZONE_ID" });
+		AdColony.Configure(MyGameConstants.ADCOLONY_CLIENT_OPTIONS,MyGameConstants.ADCOLONY_APPID, new string[] { MyGameConstants.ADCOLONY_ZONEID });
     }
 	
 	/// <summary>
@@ -62,6 +62,6 @@ public class MyAdColonyManager : MonoBehaviour {
 
 	public void PlayVideo()
 	{
-		PlayV4VCAd("YOUR_ADCOLONY_ZONE_ID", false, false);
+		PlayV4VCAd(MyGameConstants.ADCOLONY_ZONEID, false, false);
 	}
 }

@@ -72,9 +72,9 @@ public class MyFacebookManager : MonoBehaviour {
 	private void FacebookFeed(){
 		Debug.Log("Facebook. FacebookFeed()");
 		FB.Feed(string.Empty,
-		        "http://play.google.com/store/apps/details?id=com.dratavan.adivinalacomida",
-		        "DrataVan",
-		        "www.dratavan.com",
+		        MyGameConstants.APP_WEB_URL,
+		        MyGameConstants.COMPANY_NAME,
+		        MyGameConstants.COMPANY_URL,
 		        Localization.Get("AppDescription"),
 		        string.Empty,
 		        string.Empty,

@@ -86,7 +86,7 @@ public class MyStartScreenManager : MonoBehaviour
 		
 		if(vSavedDateTimeString.Equals(string.Empty))
 		{
-			MyPlayerPrefsManager.saveCoin(vCurrentCoin + 30);
+			MyPlayerPrefsManager.saveCoin(vCurrentCoin + MyGameConstants.COIN_FREE_PER_DAY);
 			MyPlayerPrefsManager.saveLastFreeCoinDateTime(vCurrentDateTimeString);
 			
 			return true;	
@@ -97,7 +97,7 @@ public class MyStartScreenManager : MonoBehaviour
 			
 			if(vSavedDateTime.Date < vCurrentDateTime.Date)
 			{
-				MyPlayerPrefsManager.saveCoin(vCurrentCoin + 30);
+				MyPlayerPrefsManager.saveCoin(vCurrentCoin + MyGameConstants.COIN_FREE_PER_DAY);
 				MyPlayerPrefsManager.saveLastFreeCoinDateTime(vCurrentDateTimeString);
 				
 				return true;

@@ -60,11 +60,11 @@ public class MyVideoAdManager : MonoBehaviour
 	{
 		int vCurrentCoin = MyPlayerPrefsManager.loadCoin();
 		
-		MyPlayerPrefsManager.saveCoin(vCurrentCoin + 30);
+		MyPlayerPrefsManager.saveCoin(vCurrentCoin + MyGameConstants.COIN_WATCH_VIDEO);
 		
 		if((TopBarCoinLabel != null) && (TopBarCoinLabel.enabled))
 		{		
-			TopBarCoinLabel.text = (vCurrentCoin + 30).ToString();
+			TopBarCoinLabel.text = (vCurrentCoin + MyGameConstants.COIN_WATCH_VIDEO).ToString();
 		}
 		
 		MyPlayerPrefsManager.saveVideoPlayTimes(MyPlayerPrefsManager.loadVideoPlayTimes() + 1);
@@ -110,7 +110,7 @@ public class MyVideoAdManager : MonoBehaviour
 			{
 				int vVideoPlayedTimes = MyPlayerPrefsManager.loadVideoPlayTimes();
 				
-				if(vVideoPlayedTimes < 5)
+				if(vVideoPlayedTimes < MyGameConstants.MAX_VIDEO_PLAY_PER_DAY)
 				{
 					return true;
 				}

@@ -89,7 +89,7 @@ public class PruebaImagenes : MonoBehaviour {
 			
 			
 			//Darle el numero de nivel
-			auxLevelButton.name = (6000+myLevelNumber).ToString() + "question";
+			auxLevelButton.name = (MyGameConstants.PREFIX_LEVEL_BUTTON_ID+myLevelNumber).ToString() + "question";
 			
 		}
 		
