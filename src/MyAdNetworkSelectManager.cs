@@ -93,9 +93,9 @@ public class MyAdNetworkSelectManager : MonoBehaviour
 	{
 		WWWForm form = new WWWForm();
 		form.AddField("platform", "1");
-		form.AddField("bundle_name", "com.dratavan.adivinalacomida");
+		form.AddField("bundle_name", MyGameConstants.APP_BUNDLE_NAME);
 		
-		WWW webData = new WWW("http://dratavan.com/select_ad_network_v2.php", form);
+		WWW webData = new WWW(MyGameConstants.AD_NETWORK_SELECT_URL, form);
 		
 		yield return webData;		// Wait until the download is done
 		
