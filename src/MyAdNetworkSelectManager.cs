@@ -223,8 +223,8 @@ public class MyAdNetworkSelectManager : MonoBehaviour
 				// smallest size has no such check.
 				if(Screen.dpi > 0)
 				{
-					float bannerHeight1 = (float)90;
-					float bannerHeightInMyScreen1 = (bannerHeight1 /(float)160) * screenDPI * (float) 768 / Screen.height;
+					float bannerHeight1 = 90;
+					float bannerHeightInMyScreen1 = (bannerHeight1 /160) * screenDPI * 768 / Screen.height;
 					bannerHeightInMyScreen1 = bannerHeightInMyScreen1 + (bannerHeightInMyScreen1/5);
 					
 					Vector3 temp = AdmobBannerBack.transform.localPosition;
@@ -236,8 +236,8 @@ public class MyAdNetworkSelectManager : MonoBehaviour
 			{
 				if(Screen.dpi > 0)
 				{
-					float bannerHeight2 = (float)60;
-					float bannerHeightInMyScreen2 = (bannerHeight2 /(float)160) * screenDPI * (float) 768 / Screen.height;
+					float bannerHeight2 = 60;
+					float bannerHeightInMyScreen2 = (bannerHeight2 /160) * screenDPI * 768 / Screen.height;
 					bannerHeightInMyScreen2 = bannerHeightInMyScreen2 + (bannerHeightInMyScreen2/5);
 					Vector3 temp = AdmobBannerBack.transform.localPosition;
 					AdmobBannerBack.transform.localPosition = new Vector3(0, temp.y + bannerHeightInMyScreen2 , 0);
@@ -246,8 +246,8 @@ public class MyAdNetworkSelectManager : MonoBehaviour
 			}
 			else
 			{
-				float bannerHeight = (float)50;
-				float bannerHeightInMyScreen = (bannerHeight /(float)160) * screenDPI * (float) 768 / Screen.height;
+				float bannerHeight = 50;
+				float bannerHeightInMyScreen = (bannerHeight /160) * screenDPI * 768 / Screen.height;
 				bannerHeightInMyScreen = bannerHeightInMyScreen + (bannerHeightInMyScreen/5);
 				Vector3 temp = AdmobBannerBack.transform.localPosition;
 				AdmobBannerBack.transform.localPosition = new Vector3(0, temp.y 
