@@ -102,8 +102,8 @@ public class MyInAppAdManager : MonoBehaviour {
 		for(int i=0;i<numOfList;i++){
 			// Object ID
 			GameObject LblAdOrder_TempObj = NGUITools.AddChild(grid, LblAdOrder_Prefab);
-			// Named from PREFIX_IP_APP_AD_ID plus the index: 7000, 7001, and so on.
-			LblAdOrder_TempObj.name = (MyGameConstants.PREFIX_IP_APP_AD_ID + i).ToString();
+			// Named from PREFIX_IN_APP_AD_ID plus the index: 7000, 7001, and so on.
+			LblAdOrder_TempObj.name = (MyGameConstants.PREFIX_IN_APP_AD_ID + i).ToString();
 			
 			// Info
 			MyInAppAdButtonManager butInfo = LblAdOrder_TempObj.GetComponent<MyInAppAdButtonManager>();

@@ -14,19 +14,19 @@ public class MyLabel_Font_Message_Only_Korean : MonoBehaviour
 
 	void OnEnable ()
 	{
-		UILabel distanceLabel = this.gameObject.GetComponent<UILabel>();
+		UILabel label = this.gameObject.GetComponent<UILabel>();
 		
 		Font FONT_MESSAGE = Resources.Load(MyGameConstants.FONT_MESSAGE_KOREAN, typeof(Font)) as Font;
 		Material FONT_MESSAGE_MATERIAL = Resources.Load(MyGameConstants.FONT_MESSAGE_KOREAN+"/Font Material", typeof(Material)) as Material;
 		
-		distanceLabel.trueTypeFont = FONT_MESSAGE;
-		distanceLabel.material = FONT_MESSAGE_MATERIAL;
+		label.trueTypeFont = FONT_MESSAGE;
+		label.material = FONT_MESSAGE_MATERIAL;
 		if (this.Bold){
-			distanceLabel.fontStyle = FontStyle.Bold;
+			label.fontStyle = FontStyle.Bold;
 		} else {
-			distanceLabel.fontStyle = FontStyle.Normal;
+			label.fontStyle = FontStyle.Normal;
 		}
-		distanceLabel.transform.localPosition = new Vector3(distanceLabel.transform.localPosition.x, initialY + MyGameConstants.FONT_MESSAGE_KOREAN_Y_CHANGE, 0);
+		label.transform.localPosition = new Vector3(label.transform.localPosition.x, initialY + MyGameConstants.FONT_MESSAGE_KOREAN_Y_CHANGE, 0);
 	}
 	
 	void OnLocalize()

@@ -7,17 +7,17 @@ public class MyLabel_Font_Message_Only_Latin : MonoBehaviour
 
 	void OnEnable ()
 	{
-		UILabel distanceLabel = this.gameObject.GetComponent<UILabel>();
+		UILabel label = this.gameObject.GetComponent<UILabel>();
 		
 		Font FONT_MESSAGE = Resources.Load(MyGameConstants.FONT_MESSAGE_LATIN, typeof(Font)) as Font;
 		Material FONT_MESSAGE_MATERIAL = Resources.Load(MyGameConstants.FONT_MESSAGE_LATIN+"/Font Material", typeof(Material)) as Material;
 		
-		distanceLabel.trueTypeFont = FONT_MESSAGE;
-		distanceLabel.material = FONT_MESSAGE_MATERIAL;
+		label.trueTypeFont = FONT_MESSAGE;
+		label.material = FONT_MESSAGE_MATERIAL;
 		if (this.Bold){
-			distanceLabel.fontStyle = FontStyle.Bold;
+			label.fontStyle = FontStyle.Bold;
 		} else {
-			distanceLabel.fontStyle = FontStyle.Normal;
+			label.fontStyle = FontStyle.Normal;
 		}
 	}
 	

@@ -14,35 +14,35 @@ public class MyLabel_Font_Other : MonoBehaviour
 
 	void OnEnable ()
 	{
-		UILabel distanceLabel = this.gameObject.GetComponent<UILabel>();
+		UILabel label = this.gameObject.GetComponent<UILabel>();
 		
 		if (Localization.language.Equals("Korean"))
 		{
 			Font FONT_OTHER = Resources.Load(MyGameConstants.FONT_OTHER_KOREAN, typeof(Font)) as Font;
 			Material FONT_OTHER_MATERIAL = Resources.Load(MyGameConstants.FONT_OTHER_KOREAN+"/Font Material", typeof(Material)) as Material;
 			
-			distanceLabel.trueTypeFont = FONT_OTHER;
-			distanceLabel.material = FONT_OTHER_MATERIAL;
+			label.trueTypeFont = FONT_OTHER;
+			label.material = FONT_OTHER_MATERIAL;
 			if (this.Bold){
-				distanceLabel.fontStyle = FontStyle.Bold;
+				label.fontStyle = FontStyle.Bold;
 			} else {
-				distanceLabel.fontStyle = FontStyle.Normal;
+				label.fontStyle = FontStyle.Normal;
 			}
-			distanceLabel.transform.localPosition = new Vector3(distanceLabel.transform.localPosition.x, initialY + MyGameConstants.FONT_OTHER_KOREAN_Y_CHANGE, 0);
+			label.transform.localPosition = new Vector3(label.transform.localPosition.x, initialY + MyGameConstants.FONT_OTHER_KOREAN_Y_CHANGE, 0);
 		}
 		else
 		{
 			Font FONT_OTHER = Resources.Load(MyGameConstants.FONT_OTHER_LATIN, typeof(Font)) as Font;
 			Material FONT_OTHER_MATERIAL = Resources.Load(MyGameConstants.FONT_OTHER_LATIN+"/Font Material", typeof(Material)) as Material;
 			
-			distanceLabel.trueTypeFont = FONT_OTHER;
-			distanceLabel.material = FONT_OTHER_MATERIAL;
+			label.trueTypeFont = FONT_OTHER;
+			label.material = FONT_OTHER_MATERIAL;
 			if (this.Bold){
-				distanceLabel.fontStyle = FontStyle.Bold;
+				label.fontStyle = FontStyle.Bold;
 			} else {
-				distanceLabel.fontStyle = FontStyle.Normal;
+				label.fontStyle = FontStyle.Normal;
 			}
-			distanceLabel.transform.localPosition = new Vector3(distanceLabel.transform.localPosition.x, initialY, 0);
+			label.transform.localPosition = new Vector3(label.transform.localPosition.x, initialY, 0);
 		}
 	}
 	

@@ -14,35 +14,35 @@ public class MyLabel_Font_Title : MonoBehaviour
 
 	void OnEnable ()
 	{
-		UILabel distanceLabel = this.gameObject.GetComponent<UILabel>();
+		UILabel label = this.gameObject.GetComponent<UILabel>();
 		
 		if (Localization.language.Equals("Korean"))
 		{
 			Font FONT_TITLE = Resources.Load(MyGameConstants.FONT_TITLE_KOREAN, typeof(Font)) as Font;
 			Material FONT_TITLE_MATERIAL = Resources.Load(MyGameConstants.FONT_TITLE_KOREAN+"/Font Material", typeof(Material)) as Material;
 			
-			distanceLabel.trueTypeFont = FONT_TITLE;
-			distanceLabel.material = FONT_TITLE_MATERIAL;
+			label.trueTypeFont = FONT_TITLE;
+			label.material = FONT_TITLE_MATERIAL;
 			if (this.Bold){
-				distanceLabel.fontStyle = FontStyle.Bold;
+				label.fontStyle = FontStyle.Bold;
 			} else {
-				distanceLabel.fontStyle = FontStyle.Normal;
+				label.fontStyle = FontStyle.Normal;
 			}
-			distanceLabel.transform.localPosition = new Vector3(distanceLabel.transform.localPosition.x, initialY + MyGameConstants.FONT_TITLE_KOREAN_Y_CHANGE, 0);
+			label.transform.localPosition = new Vector3(label.transform.localPosition.x, initialY + MyGameConstants.FONT_TITLE_KOREAN_Y_CHANGE, 0);
 		}
 		else
 		{
 			Font FONT_TITLE = Resources.Load(MyGameConstants.FONT_TITLE_LATIN, typeof(Font)) as Font;
 			Material FONT_TITLE_MATERIAL = Resources.Load(MyGameConstants.FONT_TITLE_LATIN+"/Font Material", typeof(Material)) as Material;
 			
-			distanceLabel.trueTypeFont = FONT_TITLE;
-			distanceLabel.material = FONT_TITLE_MATERIAL;
+			label.trueTypeFont = FONT_TITLE;
+			label.material = FONT_TITLE_MATERIAL;
 			if (this.Bold){
-				distanceLabel.fontStyle = FontStyle.Bold;
+				label.fontStyle = FontStyle.Bold;
 			} else {
-				distanceLabel.fontStyle = FontStyle.Normal;
+				label.fontStyle = FontStyle.Normal;
 			}
-			distanceLabel.transform.localPosition = new Vector3(distanceLabel.transform.localPosition.x, initialY, 0);
+			label.transform.localPosition = new Vector3(label.transform.localPosition.x, initialY, 0);
 		}
 	}
 	
