@@ -45,22 +45,18 @@ public class MyGameManager : MonoBehaviour {
 	public void CopyFileIfNoFile(string filename){
 		string destFile = Application.persistentDataPath + "/" + filename;
 		if(!File.Exists(destFile)){
-			string srcFile = Application.streamingAssetsPath + "/" + filename;
-			// Read with WWW because on Android the StreamingAssets files sit inside the APK, where
-			// File cannot open them.
-			WWW www = new WWW(srcFile);
-			while (!www.isDone) { }
-			// A failed load writes nothing, so the next launch copies again.
-			if(www.error == null) File.WriteAllBytes(destFile, www.bytes);
-			www.Dispose();
+			CopyFile(filename);
 		}
 	}
 
 	public void CopyFile(string filename){
 		string destFile = Application.persistentDataPath + "/" + filename;
 		string srcFile = Application.streamingAssetsPath + "/" + filename;
+		// Read with WWW because on Android the StreamingAssets files sit inside the APK, where
+		// File cannot open them.
 		WWW www = new WWW(srcFile);
 		while (!www.isDone) { }
+		// A failed load writes nothing, so the next launch copies again.
 		if(www.error == null) File.WriteAllBytes(destFile, www.bytes);
 		www.Dispose();
 	}
